@@ -1,0 +1,28 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class DivineSmite : Attack
+{
+    public override void Awake()
+    {
+        this.name = "Divine Smite";
+        this.uses = 3;
+        this.baseDamage = 0;
+        this.isMagic = true;
+        this.hits = 1;
+        this.area = Area.ALLFIELD;
+        this.frontLine = Area.ALLFIELD;
+        this.effect = Effect.BUFFONLY;
+        this.buff = BuffEffect.POSITIVE;
+        this.target = Target.SELF;
+        this.rest = Rest.LONGREST;
+        this.action = Action.TOGGLE;
+    }
+
+    public override void selected()
+    {
+        GameController.giveBuff(GameController.attacker, Buff.DIVINESMITE);
+    }
+
+    public override void Update() {}
+}

@@ -1,0 +1,53 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class Fireball : Attack
+{
+    public override void Awake()
+    {
+        this.name = "Fireball";
+        this.uses = 3;
+        this.baseDamage = 20;
+        this.isMagic = true;
+        this.hits = 1;
+        this.area = Area.ALLFIELD;
+        this.frontLine = Area.ALLFIELD;
+        this.effect = Effect.ATTACK;
+        this.buff = BuffEffect.NEUTRAL;
+        this.target = Target.ONEENEMY;
+        this.rest = Rest.LONGREST;
+        this.action = Action.NORMALACTION;
+    }
+
+    public override void selected()
+    {
+        this.hitCounter = this.hits;
+        this.gameObject.SetActive(true);
+        this.gameObject.SetActive(true);
+        GameController.blocked = true;
+        StartCoroutine("selectedFireball");            
+    }
+
+    IEnumerator selectedFireball()
+    {
+        while (this.hitCounter > 0 && GameController.enemiesAlive())
+        {
+            GameController.searchingTarget = true;
+            while (GameController.target == null)
+            {
+                yield return null;
+            }
+            GameController.searchingTarget = false;
+            GameController.atacar(this.baseDamage, this);
+            this.hitCounter--;
+            GameController.target = null;
+        }
+        GameController.endTurn();
+        this.gameObject.SetActive(false);
+        Destroy(this.gameObject);
+    }
+
+    public override void Update() {}
+}

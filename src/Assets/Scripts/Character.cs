@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class Character : Creature
+{
+    protected int pool;
+    private bool haste;
+
+    public int getPool()
+    {
+        return pool;
+    }
+
+    public bool hasHaste()
+    {
+        return haste;
+    }
+}

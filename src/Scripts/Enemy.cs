@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class Enemy : Creature {
+	// Use this for initialization
+	void Start () {
+	hp = 15;
+	}
+
+}
