@@ -10,7 +10,7 @@ public class Creature : MonoBehaviour{
 	bool deathAnimation;
 
 	public bool[] hunters=new bool[3];
-	protected int[] buffStatus=new int[39];
+	protected int[] buffStatus=new int[System.Enum.GetValues(typeof(Attack.Buff)).Length];
 
 	//buffs list
 

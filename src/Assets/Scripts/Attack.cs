@@ -42,7 +42,10 @@ public abstract class Attack : MonoBehaviour
         WITCHBOLT,
         VICIOUSMOCKERY,
         VOWOFPACIFISM,
-        DODGE
+        DODGE,
+        BLESSED,
+        GUARD,
+        GUARDIANANGEL
     }
     public bool isMagic, extra;
     public string name;
