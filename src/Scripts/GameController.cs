@@ -88,6 +88,11 @@ public class GameController : MonoBehaviour {
 
 	public static Creature getShieldOfFaith()
 	{
+		for (int i = 0; i < 6; i++) {
+			if (turnOrder [i].chara.hasBuff (Attack.Buff.SHIELDOFFAITH) > 0) {
+				return turnOrder [i].chara;
+			}
+		}
 		return null;
 	}
 
@@ -137,13 +142,17 @@ public class GameController : MonoBehaviour {
 	public static bool curar(int baseDamage, Attack atk)
 	{
 		int desperfectoCura = baseDamage+attacker.magicAttack+attacker.hasBuff(Attack.Buff.MAGICATTACKUP);
-		target.changeHP(desperfectoCura);
+		(atk.target == Attack.Target.SELF ? attacker : target).changeHP(desperfectoCura);
 		return true;
 	}
 
 	//Esta estructura ha sido implementada pero no tiene funcionalidad todavia
 	public static bool retirar(int baseDamage, Attack atk)
 	{
+		if (Random.Range (0, 100) >= baseDamage) {
+			return false;
+		}
+		target.giveBuff (Attack.Buff.DEAD);
 		return true;
 	}
 
@@ -303,7 +312,12 @@ public class GameController : MonoBehaviour {
 	//Esta funcion ha sido implementada por si necesitaramos o quisieramos implementarla en un futuro
 	public static bool enemiesAlive()
 	{
-		return true;
+		for (int i = 0; i < 3; i++) {
+			if (enemies [i].hasBuff (Attack.Buff.DEAD) == 0) {
+				return true;
+			}
+		}
+		return false;
 
 	}
 

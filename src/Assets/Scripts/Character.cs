@@ -14,4 +14,12 @@ public class Character : Creature
     {
         return haste;
     }
+
+    void OnMouseDown()
+    {
+        if (GameController.searchingTarget && GameController.target == null)
+        {
+            GameController.target = this;
+        }
+    }
 }

@@ -14,6 +14,7 @@ public class Indigo : Character
         hp = maxhp;
         initiative = 5;
         evasion = 15;
+        Ini();
         buffStatus[(int)Attack.Buff.BLESSED]++;
         buffStatus[(int)Attack.Buff.HASTE]++;
 
@@ -24,8 +25,6 @@ public class Indigo : Character
 
         defaultFrontline = false;
 
-        Ini();
-
     }
 
     public override void changeHP(int delta)
@@ -34,9 +33,10 @@ public class Indigo : Character
 
         hp = hp + delta;
 
-        if (hp<0)
+        if (hp<=0)
         {
             hp = 0;
+            buffStatus[(int)Attack.Buff.DEAD] = 1;
         }
 
         if (hp > maxhp)
@@ -52,6 +52,7 @@ public class Indigo : Character
 
     void Update()
     {
+        base.Update();
         if (GameController.attacker == this)
         {
             buffStatus[(int)Attack.Buff.GUARD] = 0;

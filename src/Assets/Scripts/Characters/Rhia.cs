@@ -24,9 +24,8 @@ public class Rhia : Character
         defaultFrontline = true;
 
 
-        buffStatus[(int)Attack.Buff.VOWOFPACIFISM]++;
-
         Ini();
+        buffStatus[(int)Attack.Buff.VOWOFPACIFISM]++;
 
 
     }

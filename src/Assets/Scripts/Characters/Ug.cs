@@ -30,6 +30,7 @@ public class Ug : Character
 
     void Update()
     {
+        base.Update();
         if ((!givenBuff)&&(GameController.attacker == this)&&(GameController.target != null)&&(GameController.target.hasBuff(Attack.Buff.DEAD)>0))
         {
             buffStatus[(int)Attack.Buff.GUARDIANANGEL] = 1;
