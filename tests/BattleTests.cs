@@ -81,6 +81,7 @@ public class BattleTests
     public void RowSkillHitsEveryLivingMinotaur()
     {
         Play.Party(10, 1, 4);
+        Play.Sturdy();
         GameController.enemies[1].giveBuff(Attack.Buff.DEAD);
         var suxiris = Play.TurnOf<Suxiris>();
         var hp = GameController.enemies.Select(e => e.hp).ToArray();
@@ -101,6 +102,7 @@ public class BattleTests
     public void WithNoFrontLineTheWeakestIsHitAndIgnoredHeroesLast()
     {
         Play.Party(3, 2, 9);
+        Play.Sturdy();
         var penpen = Play.Hero<PenPen>();
         for (int i = 0; i < 10 && GameController.characters.All(c => c.hp == c.maxhp); i++) Play.Hit();
         Assert.Equal(new[] { false, true, true }, GameController.characters.Select(c => c.hp == c.maxhp));

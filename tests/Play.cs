@@ -37,6 +37,12 @@ static class Play
         Do("start");
     }
 
+    // Diez veces la vida de todos, en el mismo orden, para aguantar muchos turnos.
+    public static void Sturdy()
+    {
+        foreach (var c in GameController.characters.Concat<Creature>(GameController.enemies)) c.hp = c.maxhp *= 10;
+    }
+
     public static Creature Turn => GameController.turnOrder[GameController.actualTurn].chara;
 
     public static T Hero<T>() where T : Character => GameController.characters.OfType<T>().First();

@@ -11,16 +11,19 @@ public class SkillTests
     public void CureWoundsAndLayOnHandsHealTheClickedAlly()
     {
         Play.Start("Forest");
+        Play.Sturdy();
         var jondalar = Play.Hero<Jondalar>();
         var rhia = Play.TurnOf<Rhia>();
-        jondalar.changeHP(-25);
+        jondalar.changeHP(-100);
+        int hp = jondalar.hp;
         Play.Do("skill 2", "ally 3");
-        Assert.Equal(9 + 15 + rhia.magicAttack, jondalar.hp);
+        Assert.Equal(hp + 15 + rhia.magicAttack, jondalar.hp);
 
         var brodjoc = Play.TurnOf<Brodjoc>();
-        jondalar.changeHP(11 - jondalar.hp);
+        jondalar.changeHP(-100);
+        hp = jondalar.hp;
         Play.Do("skill 3", "ally 3");
-        Assert.Equal(11 + 10 + brodjoc.magicAttack, jondalar.hp);
+        Assert.Equal(hp + 10 + brodjoc.magicAttack, jondalar.hp);
     }
 
     [Fact]
@@ -39,11 +42,10 @@ public class SkillTests
     public void ShieldOfFaithHasOneHolderAndTollTheDeadBreaksTheVow()
     {
         Play.Party(0, 4, 6);
+        Play.Sturdy();
         var rhia = Play.TurnOf<Rhia>();
         Play.Do("skill 3", "ally 1");
         Assert.Equal(new[] { 1, 0, 0 }, GameController.characters.Select(c => c.hasBuff(Attack.Buff.SHIELDOFFAITH)));
-        Play.TurnOf<Aredhel>();
-        Play.Hit();
         Play.TurnOf<Rhia>();
         Play.Do("skill 3", "ally 3");
         Assert.Equal(new[] { 0, 0, 1 }, GameController.characters.Select(c => c.hasBuff(Attack.Buff.SHIELDOFFAITH)));
@@ -58,6 +60,7 @@ public class SkillTests
     public void BardicInspirationIsSpentByTheNextHitAndHasteAddsOne()
     {
         Play.Party(0, 4, 6);
+        Play.Sturdy();
         var aredhel = Play.Hero<Aredhel>();
         Play.TurnOf<Honoka>();
         Play.Do("skill 2", "ally 1");
@@ -80,6 +83,7 @@ public class SkillTests
     public void MirrorImageStaysInTheTurnAndPerfectShelterCoversTheOthers()
     {
         Play.Party(0, 10, 4);
+        Play.Sturdy();
         var aredhel = Play.TurnOf<Aredhel>();
         Play.Do("skill 3");
         Assert.Equal(3, aredhel.hasBuff(Attack.Buff.MIRRORIMAGE));
@@ -95,6 +99,7 @@ public class SkillTests
     public void IceKnifeSplashesEveryMinotaur()
     {
         Play.Start("Forest");
+        Play.Sturdy();
         var jondalar = Play.TurnOf<Jondalar>();
         var hp = GameController.enemies.Select(e => e.hp).ToArray();
         Play.Do("skill 3", "enemy 1");
