@@ -176,7 +176,8 @@ public static class Example
         s.AppendLine($"Round {GameController.getRound() + 1}, turn of {GameController.turnOrder[GameController.actualTurn].chara.GetType().Name}");
         Team(s, "Party", GameController.characters);
         Team(s, "Enemies", GameController.enemies);
-        s.Append("Skills:" + string.Concat(SkillButtons().Select((b, i) => $"  [{i + 1}] {b.GetComponentInChildren<Text>().text}")));
+        s.Append(GameController.searchingTarget ? "Click a target: enemy N or ally N"
+            : "Skills:" + string.Concat(SkillButtons().Select((b, i) => $"  [{i + 1}] {b.GetComponentInChildren<Text>().text}")));
         return s.ToString();
     }
 
