@@ -78,6 +78,16 @@ public class BattleTests
     }
 
     [Fact]
+    public void AxeSlashLowersThePrecisionOfTheMinotaurItHits()
+    {
+        Play.Party(5, 1, 2);
+        var ug = Play.TurnOf<Ug>();
+        Play.Do("skill 1", "enemy 1", "enemy 1");
+        Assert.Equal(2, GameController.enemies[0].hasBuff(Attack.Buff.PRECISIONDOWN));
+        Assert.Equal(0, ug.hasBuff(Attack.Buff.PRECISIONDOWN));
+    }
+
+    [Fact]
     public void RowSkillHitsEveryLivingMinotaur()
     {
         Play.Party(10, 1, 4);
@@ -96,6 +106,13 @@ public class BattleTests
         Play.Start("Forest");
         for (int i = 0; i < 10 && GameController.characters.All(c => c.hp == c.maxhp); i++) Play.Hit();
         Assert.Equal(new[] { true, false, true }, GameController.characters.Select(c => c.hp == c.maxhp));
+
+        var log = new System.Collections.Generic.List<string>();
+        EngineHost.Log = log.Add;
+        foreach (var c in GameController.characters) c.changeHP(-1000);
+        Play.Hit();
+        Assert.IsAssignableFrom<Enemy>(Play.Turn);
+        Assert.DoesNotContain(log, l => l.Contains("Exception"));
     }
 
     [Fact]

@@ -240,6 +240,9 @@ public class GameController : MonoBehaviour {
 
 	static void enemyAttack(){
 		Character humano = chooseVictim();
+		if (humano == null) {
+			return;
+		}
 		attacker = turnOrder[actualTurn].chara;
 		target = humano;
 		atacar(turnOrder[actualTurn].chara.skills[0].baseDamage, turnOrder[actualTurn].chara.skills[0]);

@@ -42,7 +42,7 @@ public class DefaultUg: Attack
                 yield return null;
             }
             GameController.searchingTarget = false;
-            GameController.giveBuff(GameController.attacker, Buff.PRECISIONDOWN);
+            GameController.giveBuff(GameController.target, Buff.PRECISIONDOWN);
             GameController.atacar(this.baseDamage, this);
             this.hitCounter--;
             GameController.target = null;
