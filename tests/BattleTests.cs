@@ -75,11 +75,8 @@ public class BattleTests
         Assert.NotSame(brodjoc, Play.Turn);
         int hit = Damage(13, 18, brodjoc.attack);
         Assert.Equal(new[] { hp[0] - 2 * hit, hp[1] - hit, hp[2] }, GameController.enemies.Select(e => e.hp));
-    }
 
-    [Fact]
-    public void AxeSlashLowersThePrecisionOfTheMinotaurItHits()
-    {
+        // Axe Slash baja la precision del Minotauro golpeado, no la de Ug
         Play.Party(5, 1, 2);
         var ug = Play.TurnOf<Ug>();
         Play.Do("skill 1", "enemy 1", "enemy 1");
