@@ -87,7 +87,7 @@ public static class Example
         var resize = new GameObject().AddComponent<CameraResizeScript>();
         resize.m_OrthographicCamera = resize.gameObject.AddComponent<Camera>();
         new GameObject().AddComponent<Canvas>();
-        new GameObject().AddComponent<bimuvi>().ldr = heroes.Select(h => h.GetComponent<Creature>()).ToArray();
+        new GameObject().AddComponent<CharacterList>().ldr = heroes.Select(h => h.GetComponent<Creature>()).ToArray();
         var boto = EngineHost.Prefab().AddComponent<Button>();
         boto.gameObject.AddComponent<ButtonScript>().boto = boto;
         EngineHost.Prefab().AddComponent<Text>().transform.SetParent(boto.transform);

@@ -11,7 +11,7 @@ public class Loader : MonoBehaviour {
 		Debug.Log (Random.seed);
 		gc = Instantiate(gc, new Vector3(0f,0f,0f), Quaternion.identity);
 
-		bimuvi b=FindObjectOfType<bimuvi> ();
+		CharacterList b=FindObjectOfType<CharacterList> ();
 		Saver s=FindObjectOfType<Saver> ();
 		if(s!=null){
 			for (int i = 0; i < 3; i++) {

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class bimuvi : MonoBehaviour
+public class CharacterList : MonoBehaviour
 {
     public Creature[] ldr = new Creature[11];
 
