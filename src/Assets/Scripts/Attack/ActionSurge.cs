@@ -25,7 +25,6 @@ public class ActionSurge : Attack
     {
         this.hitCounter = this.hits;
         this.gameObject.SetActive(true);
-        this.gameObject.SetActive(true);
         GameController.blocked = true;
         StartCoroutine("selectedActionSurge");            
     }

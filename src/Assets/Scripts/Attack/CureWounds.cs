@@ -25,7 +25,6 @@ public class CureWounds : Attack
     {
         this.hitCounter =this.hits;
         this.gameObject.SetActive(true);
-        this.gameObject.SetActive(true);
         GameController.blocked = true;
         StartCoroutine("selectedCureWounds");            
     }

@@ -27,7 +27,6 @@ public class DefaultAredhel : Attack
         if (GameController.attacker.hasBuff(Buff.HASTE) > 0)
             this.hitCounter++;
         this.gameObject.SetActive(true);
-        this.gameObject.SetActive(true);
         GameController.blocked = true;
         StartCoroutine("selectedDefaultAredhel");            
     }

@@ -29,7 +29,6 @@ public class DefaultJoe : Attack
         if (GameController.getRound() == 0)
             this.hitCounter++;
         this.gameObject.SetActive(true);
-        this.gameObject.SetActive(true);
         GameController.blocked = true;
         StartCoroutine("selectedDefaultJoe");            
     }

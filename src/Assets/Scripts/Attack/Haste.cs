@@ -25,7 +25,6 @@ public class Haste : Attack
     {
         this.hitCounter = this.hits;
         this.gameObject.SetActive(true);
-        this.gameObject.SetActive(true);
         GameController.blocked = true;
         StartCoroutine("selectedHaste");            
     }

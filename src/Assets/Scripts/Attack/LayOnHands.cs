@@ -28,7 +28,6 @@ public class LayOnHands : Attack
     {
         this.hitCounter = this.hits;
         this.gameObject.SetActive(true);
-        this.gameObject.SetActive(true);
         GameController.blocked = true;
         StartCoroutine("selectedLayOnHands");            
     }

@@ -14,7 +14,6 @@ public class MirrorImage : Attack
         this.frontLine = Area.ALLFIELD;
         this.effect = Effect.BUFFONLY;
         this.buff = BuffEffect.POSITIVE;
-        this.frontLine = Area.ALLFIELD;
         this.target = Target.SELF;
         this.rest = Rest.LONGREST;
         this.action = Action.NORMALACTION;

@@ -23,7 +23,6 @@ public class PerfectShelter : Attack
     {
         this.hitCounter = this.hits;
         this.gameObject.SetActive(true);
-        this.gameObject.SetActive(true);
         GameController.blocked = true;
         Character[] allies = GameController.getAllies();
         for (int i = 0; i < allies.Length; i++)

@@ -29,7 +29,6 @@ public class Persuasion : Attack {
     {
         hitCounter = hits;
         gameObject.SetActive(true);
-        gameObject.SetActive(true);
         GameController.blocked = true;
         StartCoroutine("selectedPersuasion");
     }

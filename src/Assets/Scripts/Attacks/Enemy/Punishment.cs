@@ -26,7 +26,6 @@ public class Punishment : Attack {
     {
         hitCounter = hits;
         gameObject.SetActive(true);
-        gameObject.SetActive(true);
         GameController.blocked = true;
         StartCoroutine("selectedPunishment");
     }

@@ -26,7 +26,6 @@ public class Shatter : Attack {
     {
         hitCounter = hits;
         gameObject.SetActive(true);
-        gameObject.SetActive(true);
         GameController.blocked = true;
         StartCoroutine("selectedShatter");
     }

@@ -26,7 +26,6 @@ public class ShieldOfFaith : Attack {
     {
         hitCounter = hits;
         gameObject.SetActive(true);
-        gameObject.SetActive(true);
         GameController.blocked = true;
         StartCoroutine("selectedShieldOfFaith");
     }

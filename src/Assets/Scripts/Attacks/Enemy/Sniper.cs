@@ -24,7 +24,6 @@ public class Sniper : Attack {
     {
         hitCounter = hits;
         gameObject.SetActive(true);
-        gameObject.SetActive(true);
         GameController.blocked = true;
 
         if (!GameController.isFrontline())

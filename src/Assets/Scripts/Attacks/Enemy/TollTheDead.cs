@@ -25,7 +25,6 @@ public class TollTheDead : Attack {
     {
         hitCounter = hits;
         gameObject.SetActive(true);
-        gameObject.SetActive(true);
         GameController.blocked = true;
         StartCoroutine("selectedTollTheDead");
     }

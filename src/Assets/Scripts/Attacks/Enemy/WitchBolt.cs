@@ -26,7 +26,6 @@ public class WitchBolt : Attack {
     {
         hitCounter = hits;
         gameObject.SetActive(true);
-        gameObject.SetActive(true);
         GameController.blocked = true;
         StartCoroutine("selectedWitchBolt");
     }
