@@ -26,7 +26,7 @@ public class Creature : MonoBehaviour{
 		}
 		if (hp <= 0) {
 			hp = 0;
-			buffStatus[0]=1;
+			buffStatus[(int)Attack.Buff.DEAD]=1;
 		} else if (hp > maxhp) {
 			hp = maxhp;
 		}

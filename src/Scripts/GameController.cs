@@ -346,9 +346,9 @@ public class GameController : MonoBehaviour {
 		characters [1] = charactersImport[1];
 		characters [2] = charactersImport[2];
 
-		characters[0] = Instantiate(characters[0], new Vector3(-5f, 0f, 3f), Quaternion.identity) as Character;
-		characters[1] = Instantiate(characters[1], new Vector3(-6f, -1.5f, 2f), Quaternion.identity) as Character;
-		characters[2] = Instantiate(characters[2], new Vector3(-7f, -3f, 1f), Quaternion.identity) as Character;
+		characters[0] = Instantiate(characters[0], new Vector3(-5f, 0f, 3f), Quaternion.identity);
+		characters[1] = Instantiate(characters[1], new Vector3(-6f, -1.5f, 2f), Quaternion.identity);
+		characters[2] = Instantiate(characters[2], new Vector3(-7f, -3f, 1f), Quaternion.identity);
 
 		startCombat ();
 	}
